@@ -29,9 +29,14 @@ public abstract class Play : IDisposable
 	}
 
 	// Starts the game, then gives it the player's commands; returns all that it printed.
-	protected string Run (params string[] commands)
+	protected string Start (params string[] commands)
 	{
 		Game.Start ();
+		return Run (commands);
+	}
+
+	protected string Run (params string[] commands)
+	{
 		foreach (string command in commands)
 			Game.Command (command);
 		return printed.ToString ();
@@ -40,5 +45,22 @@ public abstract class Play : IDisposable
 	protected static GameObject Find (string name)
 	{
 		return Engine.scene.Find (o => o.name == name);
+	}
+
+	protected static bool Active (string name)
+	{
+		return Find (name).activeSelf;
+	}
+
+	// The blade's length in the saber scenes, the title blade's in the menu.
+	protected static float Length ()
+	{
+		return Find ("holder").transform.localScale.y;
+	}
+
+	// Whether the last frame drew a button or label that starts so, e.g. "button snap".
+	protected static bool Drawn (string text)
+	{
+		return Engine.drawn.Exists (d => d.StartsWith (text));
 	}
 }
