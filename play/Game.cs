@@ -84,9 +84,11 @@ public static class Game
 			string text = o.name + (o.activeSelf ? " active" : " hidden") + ", scale " + o.transform.localScale;
 			if (o.renderer != null)
 				text += ", material " + o.renderer.material.name;
-			foreach (Component c in o.components)
-				if (c is AudioSource)
-					text += ", sound " + ((AudioSource)c).clip.name + (((AudioSource)c).enabled ? " enabled" : " disabled") + " volume " + ((AudioSource)c).volume;
+			foreach (Component c in o.components) {
+				AudioSource a = c as AudioSource;
+				if (a != null)
+					text += ", sound " + a.clip.name + (a.enabled ? " enabled" : " disabled") + " volume " + a.volume;
+			}
 			Console.WriteLine (text);
 		}
 		foreach (string drawn in Engine.drawn)
