@@ -346,9 +346,9 @@ public class HitTar : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Sets both flags, and Update resolves them by length. From 0, the first frame's retract
-	/// cancels the growth, then the blade grows to 0.7. From 0.7, growth clamps and the blade
-	/// shrinks to 0.
+	/// At rest, sets both flags, and Update resolves them by length. From 0, the first frame's
+	/// retract cancels the growth, then the blade grows to 0.7. From 0.7, growth clamps and the
+	/// blade shrinks to 0. On the way, the blade turns back from where it is.
 	/// </summary>
 	public void IgniteLama()
 	{
@@ -361,9 +361,14 @@ public class HitTar : MonoBehaviour {
 			
 			if(Ignite == true)
 			{
-				Retract = true;
+				Retract = !Retract;
 			}
 		
+		}
+		else
+		{
+			Ignite = false;
+			Retract = true;
 		}
 		
 		

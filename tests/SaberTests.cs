@@ -17,6 +17,12 @@ public class SaberTests : Play
 		Assert.Equal (0f, Length ());
 		Assert.False (Active ("AloViola"));
 		Assert.False (Find ("Hum").GetComponent<AudioSource> ().enabled);
+		// A tap on the way turns the blade back from where it is: growing, then shrinking.
+		Run (OnOff, "wait 0.1", OnOff, "wait 0.5");
+		Assert.Equal (0f, Length ());
+		Run (OnOff, "wait 0.5", OnOff, "wait 0.1", OnOff, "wait 0.5");
+		Assert.Equal (0.7f, Length ());
+		Assert.True (Find ("Hum").GetComponent<AudioSource> ().enabled);
 	}
 
 	// The hit button is drawn only in scene 1 with the blade on, and shows the Lite message ~2 s.
