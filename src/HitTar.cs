@@ -120,21 +120,29 @@ public class HitTar : MonoBehaviour {
 		
 		Application.CaptureScreenshot(myfilename);
 		
-		// The file is not written immediately; the move assumes three seconds is enough.
+		// The file is not written immediately; the move assumes three seconds is enough. When it
+		// is not there yet, or the folder already holds that name, the shot stays where it is.
 		yield return new WaitForSeconds(3f);
 		
 		if(DontMove == false)
 		{
-			System.IO.File.Move(myDefaultLocation, myScreenShotLocation);
-			
-			var classPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		    var objActivity = classPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-		    var classUri = new AndroidJavaClass("android.net.Uri");
-		    var objIntent= new AndroidJavaObject("android.content.Intent", 
-			                                     "android.intent.action.MEDIA_MOUNTED", 
-			                                      classUri.CallStatic<AndroidJavaObject>("parse", "file://" + myScreenShotLocation));
-			// Trigger media scan with the intent
-		    objActivity.Call("sendBroadcast", objIntent);
+			try
+			{
+				System.IO.File.Move(myDefaultLocation, myScreenShotLocation);
+				
+				var classPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			    var objActivity = classPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+			    var classUri = new AndroidJavaClass("android.net.Uri");
+			    var objIntent= new AndroidJavaObject("android.content.Intent", 
+				                                     "android.intent.action.MEDIA_SCANNER_SCAN_FILE", 
+				                                      classUri.CallStatic<AndroidJavaObject>("parse", "file://" + myScreenShotLocation));
+				// Trigger media scan with the intent
+			    objActivity.Call("sendBroadcast", objIntent);
+			}
+			catch(System.IO.IOException e)
+			{
+				Debug.Log(e.Message);
+			}
 			
 		}
 		

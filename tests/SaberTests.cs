@@ -69,7 +69,8 @@ public class SaberTests : Play
 		Assert.Equal (8, PlayerPrefs.GetInt ("PicNo"));
 	}
 
-	// Where a DCIM root exists, the shot moves to its SaberLite folder and a media scan is asked for.
+	// Where a DCIM root exists, the shot moves to its SaberLite folder and a media scan is asked
+	// for; where that name is taken (the counter stored anew), it stays and the buttons come back.
 	[Fact]
 	public void ScreenshotMovesToDcimWhereOneExists ()
 	{
@@ -80,7 +81,11 @@ public class SaberTests : Play
 			string printed = Start ("click LoadScene", Snap, "wait 3.1");
 			Assert.True (File.Exists ("/storage/DCIM/SaberLite/myScreenshotLite1.png"));
 			Assert.False (File.Exists (Path.Combine (Application.persistentDataPath, "myScreenshotLite1.png")));
-			Assert.Contains ("java call: sendBroadcast android.intent.action.MEDIA_MOUNTED file:///storage/DCIM/SaberLite/myScreenshotLite1.png", printed);
+			Assert.Contains ("java call: sendBroadcast android.intent.action.MEDIA_SCANNER_SCAN_FILE file:///storage/DCIM/SaberLite/myScreenshotLite1.png", printed);
+			PlayerPrefs.SetInt ("PicNo", 0);
+			Run (Snap, "wait 3.1");
+			Assert.True (File.Exists (Path.Combine (Application.persistentDataPath, "myScreenshotLite1.png")));
+			Assert.True (Drawn ("button snap"));
 		} finally {
 			Directory.Delete ("/storage", true);
 		}
