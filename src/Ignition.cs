@@ -101,12 +101,12 @@ public class Ignition : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Plays the attached AudioSource on every tap. A tap while Ignite is set requests retraction;
-	/// otherwise it starts growth.
+	/// Plays the attached AudioSource on every tap. A tap while the blade grows or stands at full
+	/// length retracts it; otherwise it grows from where it is.
 	/// </summary>
 	public void IgniteLama()
 	{
-		if (Ignite == true)
+		if (Ignite == true || holder.transform.localScale.y >= 1)
 		{
 		
 		
@@ -114,15 +114,17 @@ public class Ignition : MonoBehaviour
 			
 			
 			Retract = true;
+			Ignite = false;
 			
 			
 		}
-		if (Ignite == false)
+		else
 		{
 		
 			audio.Play();
 			
 			Ignite = true;
+			Retract = false;
 			
 			
 			

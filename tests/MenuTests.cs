@@ -121,5 +121,12 @@ public class MenuTests : Play
 		Assert.Equal (0.2f, Length (), 3);
 		Run ("wait 1");
 		Assert.Equal (1f, Length ());
+		// Tapped at full length it shrinks; tapped on the way, it turns back from where it is.
+		Run ("tap 540 1640", "wait 0.01");
+		Assert.Equal (0.8f, Length (), 3);
+		Run ("tap 540 1640", "wait 1");
+		Assert.Equal (1f, Length ());
+		Run ("tap 540 1640", "wait 1", "tap 540 1640", "tap 540 1640", "wait 1");
+		Assert.Equal (0f, Length ());
 	}
 }
