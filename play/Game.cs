@@ -83,7 +83,7 @@ public static class Game
 		foreach (GameObject o in Engine.scene) {
 			string text = o.name + (o.activeSelf ? " active" : " hidden") + ", scale " + o.transform.localScale;
 			if (o.renderer != null)
-				text += ", material " + o.renderer.material.name;
+				text += ", material " + o.renderer.material.name + (o.renderer.enabled ? " drawn" : " not drawn");
 			foreach (Component c in o.components) {
 				AudioSource a = c as AudioSource;
 				if (a != null)

@@ -45,7 +45,7 @@ public static class Scenes
 		DisableProx hum = Add<DisableProx> (Sound ("Hum", "Hum"));
 		hum.SoundEffect = hum.audio;
 		Add<AudioON> (Sound ("Ambience", "Ambience"));
-		Add<WatermarkSet> (new GameObject ("RecordingWatermark"));
+		Add<WatermarkSet> (new GameObject ("RecordingWatermark")).gameObject.AddComponent<Renderer> ().material = Asset<Material> ("watermark");
 	}
 
 	// Adds T and sets its public fields: a new object, or a placeholder asset, named after the

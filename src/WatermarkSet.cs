@@ -2,7 +2,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// Keeps this object active only while Kamcord reports recording.
+/// Draws this object only while Kamcord reports recording; the object stays active, so this
+/// Update keeps running and shows it again when recording starts.
 /// </summary>
 public class WatermarkSet : MonoBehaviour {
 
@@ -15,10 +16,10 @@ public class WatermarkSet : MonoBehaviour {
 	void Update () {
 
 		if (!Kamcord.IsRecording()){
-			gameObject.SetActive(false);
+			renderer.enabled = false;
 		}
 		if (Kamcord.IsRecording()){
-			gameObject.SetActive(true);
+			renderer.enabled = true;
 		}
 
 	}

@@ -121,14 +121,18 @@ public class SaberTests : Play
 		Assert.Null (Find ("raylight(Clone)"));
 	}
 
+	// Drawn from the frame recording starts, hidden from the frame it stops.
 	[Theory]
 	[InlineData (true)]
 	[InlineData (false)]
-	public void RecordingWatermarkIsActiveOnlyWhileKamcordRecords (bool recording)
+	public void RecordingWatermarkIsDrawnOnlyWhileKamcordRecords (bool recording)
 	{
 		Kamcord.enabled = Kamcord.recording = recording;
 		Start ("click LoadScene");
-		Assert.Equal (recording, Active ("RecordingWatermark"));
+		Assert.Equal (recording, Find ("RecordingWatermark").renderer.enabled);
+		Kamcord.recording = !recording;
+		Run ("wait 0.01");
+		Assert.Equal (!recording, Find ("RecordingWatermark").renderer.enabled);
 	}
 
 	[Fact]

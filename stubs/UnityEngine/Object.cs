@@ -149,5 +149,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material;
+		public bool enabled = true;
 	}
 }
