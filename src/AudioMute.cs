@@ -4,6 +4,7 @@ public class AudioMute : MonoBehaviour
 {
 	private string Watermark;
 	private bool check;
+	private static AudioMute kept;
 	
 	private void Start ()
 	{
@@ -13,7 +14,12 @@ public class AudioMute : MonoBehaviour
 		
 		}
 		// Survives scene loads, so these toggle handlers keep working after the menu scene is
-		// reloaded.
+		// reloaded; the menu's new copy, which its toggles call, replaces the one kept before.
+		if (kept != null)
+		{
+			Destroy(kept.gameObject);
+		}
+		kept = this;
 		DontDestroyOnLoad(gameObject);
 	}
 	
